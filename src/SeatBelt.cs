@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class SeatBelt : MonoBehaviour {
+	private GameObject des;
+	// Use this for initialization
+	void Start () {
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// Looks up the warning each frame so the click destroys whichever one exists now.
+		des = GameObject.FindWithTag("Warning");
+	}
+	
+	void OnClick() {
+		// Sets the in-game flag and saves setbeltstatus 1, then hides the warning.
+		Constants.seatbelt = true;
+		ChangeSeatBeltStatus();
+		Destroy(des);
+	}
+	
+	private void ChangeSeatBeltStatus() {
+		// All button states use the hover sprite so it stays shown as fastened.
+		this.gameObject.GetComponentInChildren<UISprite>().spriteName = "seatbelthover";
+		this.gameObject.GetComponent<UIImageButton>().normalSprite = "seatbelthover";
+		this.gameObject.GetComponent<UIImageButton>().hoverSprite = "seatbelthover";
+		this.gameObject.GetComponent<UIImageButton>().pressedSprite = "seatbelthover";
+		PlayerPrefs.SetInt("setbeltstatus", 1);
+	}
+}
