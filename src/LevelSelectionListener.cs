@@ -36,7 +36,7 @@ public class LevelSelectionListener : MonoBehaviour {
 	
 	/// <summary>
 	/// Button names drive the switch; a level n button is open when UnlockedLevels + 2 &gt; n, so
-	/// with UnlockedLevels 0 levels 1 and 2 are playable.
+	/// with UnlockedLevels 0 only level 1 is playable.
 	/// </summary>
 	void OnClick() {
 		switch(this.gameObject.name) {

@@ -33,6 +33,8 @@ public class MyCarControl : MonoBehaviour {
 			checkpointsound.Play();
 			Instantiate(scoreplus, ScorePos, transform.rotation);
 		}
+		if(collider.tag == "Parking")
+			ParkingComplete();
 	}
 
 	void OnTriggerExit(Collider collider) {

@@ -31,6 +31,9 @@ public class RatingManager : MonoBehaviour {
 				stars[1].gameObject.SetActive(true);
 			if(Constants.starsPerLevel[currentLevel] > 2)
 				stars[2].gameObject.SetActive(true);
+			// Clearing level n opens level n+1; replaying an earlier level never lowers it.
+			if(PlayerPrefs.GetInt("UnlockedLevels",0) < currentLevel + 1)
+				PlayerPrefs.SetInt("UnlockedLevels",currentLevel + 1);
 			
 		} else {
 			score.text = string.Empty+Constants.score;
