@@ -256,26 +256,30 @@ namespace UnityEngine {
 		}
 	}
 
-	// Kept in PlayerPrefs.txt in the working folder, a key and its value a line, so progress stays
-	// from one run to the next.
+	// Read once from PlayerPrefs.txt in the working folder, a key and its value a line, and written back
+	// at each change, so progress stays from one run to the next.
 	public static class PlayerPrefs {
 		const string file = "PlayerPrefs.txt";
+		static Dictionary<string, string> saved;
 
-		static Dictionary<string, string> Read() => File.Exists(file)
+		static Dictionary<string, string> prefs => saved ??= File.Exists(file)
 			? File.ReadAllLines(file).Select(l => l.Split('\t')).ToDictionary(p => p[0], p => p[1])
 			: new Dictionary<string, string>();
 
 		static void Write(string key, string value) {
-			Dictionary<string, string> prefs = Read();
 			prefs[key] = value;
 			File.WriteAllLines(file, prefs.Select(p => p.Key + "\t" + p.Value));
 		}
 
-		public static int GetInt(string key, int defaultValue) => Read().TryGetValue(key, out string v) && int.TryParse(v, out int i) ? i : defaultValue;
+		public static int GetInt(string key, int defaultValue) => prefs.TryGetValue(key, out string v) && int.TryParse(v, out int i) ? i : defaultValue;
 		public static void SetInt(string key, int value) => Write(key, value.ToString());
-		public static string GetString(string key, string defaultValue) => Read().TryGetValue(key, out string v) ? v : defaultValue;
+		public static string GetString(string key, string defaultValue) => prefs.TryGetValue(key, out string v) ? v : defaultValue;
 		public static void SetString(string key, string value) => Write(key, value);
-		public static void DeleteAll() => File.Delete(file);
+
+		public static void DeleteAll() {
+			saved = null;
+			File.Delete(file);
+		}
 	}
 
 	public static class AudioListener {
