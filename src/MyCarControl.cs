@@ -41,8 +41,8 @@ public class MyCarControl : MonoBehaviour {
 	}
 	
 	void OnCollisionEnter(Collision collision) {
-		// Hurdles always crash; side walls crash only above relative speed 8 and before game over.
-		if(collision.gameObject.tag == "Hurdles" || (collision.gameObject.tag == "SideCollider" &&  collision.relativeVelocity.magnitude > 8 && !Constants.isGameOver)) {
+		// Hurdles always crash; side walls crash only above relative speed 8. A crash counts once: none while one is pending or after game over.
+		if((collision.gameObject.tag == "Hurdles" || (collision.gameObject.tag == "SideCollider" &&  collision.relativeVelocity.magnitude > 8)) && !Constants.isGameOver && !IsInvoking("GameOver")) {
 			crashsound.Play();
 			// One second delay lets the crash sound play before the car freezes.
 			Invoke("GameOver", 1);
@@ -76,6 +76,7 @@ public class MyCarControl : MonoBehaviour {
 				respawnCounter = 0;
 				transform.localEulerAngles = new Vector3(transform.eulerAngles.x, transform.eulerAngles.y, 0f);
 			}
-		}
+		} else
+			respawnCounter = 0;
 	}
 }

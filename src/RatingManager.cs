@@ -13,13 +13,12 @@ public class RatingManager : MonoBehaviour {
 		
 		if(gameObject.name.Contains("LevelClearMenu")) {
 			finishTimePercentage = 10;
-			// Any score over 400 gives 3 stars, so the 500 and 800 branches are never reached and
-			// at least 1 star is set.
-			if(Constants.score > 400)
+			// Over 800 gives 3 stars, over 500 gives 2; any clear sets at least 1 star.
+			if(Constants.score > 800)
 				Constants.starsPerLevel[currentLevel] = 3;
 			else if (Constants.score > 500)
 				Constants.starsPerLevel[currentLevel] = 2;
-			else if (Constants.score > 800)
+			else if (Constants.score > 400)
 				Constants.starsPerLevel[currentLevel] = 1;
 			else
 				Constants.starsPerLevel[currentLevel] = 1;

@@ -134,6 +134,7 @@ namespace UnityEngine {
 		[NonSerialized] internal bool awoken, started;
 
 		public void Invoke(string methodName, float time) => Host.invokes.Add((this, methodName, Time.time + time));
+		public bool IsInvoking(string methodName) => Host.invokes.Exists(i => i.behaviour == this && i.method == methodName);
 		public void StartCoroutine(string methodName) => Host.Run(this, (System.Collections.IEnumerator)Call(methodName));
 
 		// Messages are found by name, private ones included.
