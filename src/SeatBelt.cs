@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class SeatBelt : MonoBehaviour {
-	private GameObject des;
+	private GameObject warning;
 	// Use this for initialization
 	void Start () {
 	}
@@ -9,14 +9,14 @@ public class SeatBelt : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Looks up the warning each frame so the click destroys whichever one exists now.
-		des = GameObject.FindWithTag("Warning");
+		warning = GameObject.FindWithTag("Warning");
 	}
 	
 	void OnClick() {
 		// Sets the in-game flag and saves setbeltstatus 1, then hides the warning.
 		Constants.seatbelt = true;
 		ChangeSeatBeltStatus();
-		Destroy(des);
+		Destroy(warning);
 	}
 	
 	private void ChangeSeatBeltStatus() {
